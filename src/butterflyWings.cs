@@ -1,0 +1,21 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class butterflyWings : MonoBehaviour
+{
+    public butterflyWings()
+    {
+    }
+    
+    /// <summary>
+    /// Empty; nothing is animated from here.
+    /// </summary>
+    public virtual void Update()
+    {
+    }
+    
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,83 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[Serializable]
+public class piratGetroffen : MonoBehaviour
+{
+	private GameObject pirat;
+
+	private GameObject piratGr;
+
+	private GameObject schale;
+
+	private GameObject fog;
+
+	private GameObject monster;
+
+	private GameObject monsterStop;
+
+	private GameObject explode;
+
+	public AudioClip piratVersektSound;
+
+	public virtual IEnumerator Start()
+	{
+		// Removes the dive and surface scripts so they stop moving piratGr while it sinks here.
+		UnityEngine.Object.Destroy((aa)GetComponent(typeof(aa)));
+		UnityEngine.Object.Destroy((t)GetComponent(typeof(t)));
+		(GetComponent(typeof(sternAn)) as sternAn).enabled = true;
+		fog = GameObject.FindGameObjectWithTag("fog");
+		pirat = GameObject.FindGameObjectWithTag("pirat");
+		piratGr = GameObject.FindGameObjectWithTag("piratGr");
+		explode = GameObject.FindGameObjectWithTag("explode");
+		fog = GameObject.FindGameObjectWithTag("fog");
+		monster = GameObject.FindGameObjectWithTag("monster");
+		monsterStop = GameObject.FindGameObjectWithTag("monsterstop");
+		audio.PlayOneShot(piratVersektSound);
+		Vector3 explodePos = explode.transform.position;
+		explodePos.x = pirat.transform.position.x;
+		explode.transform.position = explodePos;
+		explodePos = explode.transform.position;
+		explodePos.z = pirat.transform.position.z;
+		explode.transform.position = explodePos;
+		explode.particleEmitter.enabled = true;
+		Vector3 fogPos = fog.transform.position;
+		fogPos.x = pirat.transform.position.x;
+		fog.transform.position = fogPos;
+		fogPos = fog.transform.position;
+		fogPos.z = pirat.transform.position.z;
+		fog.transform.position = fogPos;
+		(fog.GetComponent<boyFog>() as boyFog).enabled = false;
+		fog.particleEmitter.enabled = true;
+		fog.particleEmitter.emit = true;
+		fog.particleEmitter.maxEnergy = 3;
+		fog.particleEmitter.maxEmission = 100;
+		// The ghost and stop marker are removed, so a hit ends the chase for good.
+		UnityEngine.Object.Destroy(monster);
+		UnityEngine.Object.Destroy(monsterStop);
+		// Emit 4 s, then wait 3 s for particles of up to 3 s energy to die out.
+		yield return new WaitForSeconds(4);
+		explode.particleEmitter.emit = false;
+		fog.particleEmitter.emit = false;
+		yield return new WaitForSeconds(3);
+		UnityEngine.Object.Destroy(fog);
+		UnityEngine.Object.Destroy(explode);
+		UnityEngine.Object.Destroy((piratSeegang)GetComponent(typeof(piratSeegang)));
+		UnityEngine.Object.Destroy(piratGr);
+		// Self-removal ends Update's sinking after 7 s.
+		UnityEngine.Object.Destroy((piratGetroffen)GetComponent(typeof(piratGetroffen)));
+	}
+
+	public virtual void Update()
+	{
+		Vector3 piratGrPos = piratGr.transform.position;
+		// 0.00024 per frame, so the sinking speed depends on frame rate.
+		piratGrPos.y = piratGr.transform.position.y - 0.00024f;
+		piratGr.transform.position = piratGrPos;
+	}
+
+	public virtual void Main()
+	{
+	}
+}
