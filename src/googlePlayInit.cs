@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 [Serializable]
-public class googleScoreboards : MonoBehaviour
+public class googlePlayInit : MonoBehaviour
 {
     public string[] scoreID;
     public string activeID;
@@ -10,14 +10,14 @@ public class googleScoreboards : MonoBehaviour
     public string mStatusText;
     private bool mWaitingForAuth;
     
-    public googleScoreboards()
+    public googlePlayInit()
     {
         mStatusText = string.Empty;
     }
     
     public virtual void Start()
     {
-        // Eighty boards in four blocks of 20, one block per PlayMode, indexed 0 to 79.
+        // Eighty boards in four blocks of 20, one block per playMode, indexed 0 to 79.
         scoreID = new string[80];
         scoreID[0] = "YOUR_LEADERBOARD_ID_00";
         scoreID[1] = "YOUR_LEADERBOARD_ID_01";
@@ -101,32 +101,44 @@ public class googleScoreboards : MonoBehaviour
         scoreID[79] = "YOUR_LEADERBOARD_ID_79";
     }
     
-    public virtual void PostScore()
+    /// <summary>
+    /// Sets activeID to the board of the current play mode and loaded level.
+    /// </summary>
+    public virtual void GetLeaderboardID()
     {
         // For mode 0, level 1 maps to index 0. Modes 1 to 3 add 19, 39 or 59, so level 1 maps to
         // 20, 40 or 60. Levels are assumed to start at 1 and stop at 20.
-        if (PlayerPrefs.GetInt("PlayMode") == 0)
+        if (PlayerPrefs.GetInt("playMode") == 0)
         {
             activeID = scoreID[Application.loadedLevel - 1];
         }
         else
         {
-            if (PlayerPrefs.GetInt("PlayMode") == 1)
+            if (PlayerPrefs.GetInt("playMode") == 1)
             {
                 activeID = scoreID[Application.loadedLevel + 19];
             }
             else
-                if (PlayerPrefs.GetInt("PlayMode") == 2)
+                if (PlayerPrefs.GetInt("playMode") == 2)
                 {
                     activeID = scoreID[Application.loadedLevel + 39];
                 }
                 else
-                    if (PlayerPrefs.GetInt("PlayMode") == 3)
+                    if (PlayerPrefs.GetInt("playMode") == 3)
                     {
                         activeID = scoreID[Application.loadedLevel + 59];
                     }
         }
-        // Any other PlayMode leaves activeID as it was, so the previous board is reused.
+        // Any other playMode leaves activeID as it was, so the previous board is reused.
+    }
+    
+    /// <summary>
+    /// Posts the given score to the board of the current play mode and level.
+    /// </summary>
+    public virtual void PostScore(long newScore)
+    {
+        GetLeaderboardID();
+        score = newScore;
         mWaitingForAuth = true;
         mStatusText = "Report Score";
         // The callback runs later; until then mWaitingForAuth stays true and the status reads
@@ -136,6 +148,11 @@ public class googleScoreboards : MonoBehaviour
             mWaitingForAuth = false;
             mStatusText = (!success ? "Failed to sens score - check your internet connection" : "Score Send");
         });
+    }
+    
+    public virtual void LoadLeaderboard()
+    {
+        Social.ShowLeaderboardUI();
     }
     
     public virtual void Main()
