@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Android_Buttons : MonoBehaviour {
 
-	void GUI () {
+	void OnGUI () {
 
         // The Menu key opens the pause menu and freezes time, except while congratulations show.
         if (!((Congratulation_Menu)GetComponent(typeof(Congratulation_Menu))).enabled)

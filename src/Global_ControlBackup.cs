@@ -26,6 +26,7 @@ public class Global_ControlBackup : MonoBehaviour {
 
 	void Start () 
 	{
+		Main();
 		PlayerPrefs.DeleteKey("time");
 		// The key joins the play mode and the scene index, so every mode keeps its own best time
 		// for each level, e.g. "1Local Highscore7".

@@ -20,6 +20,7 @@ public class LastLevelGOOGLEMYMarketAd : MonoBehaviour
 	/// used by OnGUI meanwhile.
 	/// </summary>
 	public virtual IEnumerator Start(){
+		Main();
 		promoURL = "http://www.dratabex.example/unity3d/promo64.png";
 		promo = new WWW (promoURL);
 		yield return promo;
@@ -37,8 +38,7 @@ public class LastLevelGOOGLEMYMarketAd : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Main is never called by Unity itself, so w, h and boxHeigth stay 0 unless something else
-	/// calls it, and the button then has zero size.
+	/// Sets w, h and boxHeigth; Start calls it first, as Unity never calls Main itself.
 	/// </summary>
 	public virtual void Main(){
 		w = Screen.width;

@@ -42,13 +42,13 @@ public class Level_Selector : MonoBehaviour
 	// Use this for initialization
 	public virtual void Start ()
 	{
+		Main();
 		// Index matches the playMode value 0 to 3, so each mode keeps its own progress key.
 		levelArr = new string[4];
 		levelArr[0] = "level";
 		levelArr[1] = "glevel";
 		levelArr[2] = "blevel";
 		levelArr[3] = "elevel";
-		// w is set only in Main, so if Main has not run these sizes come out 0.
 		levelButtonSize = w/10;
 		// The picker pauses the game; the play button sets timeScale back to 1.
 		Time.timeScale=0;

@@ -47,6 +47,7 @@ public class Level_SelectorBackup : MonoBehaviour
 	// Use this for initialization
 	public virtual void Start ()
 	{
+		Main();
 		levelArr = new string[4];
 		likeArr = new string[4];
 		likeArr[0] = "like";

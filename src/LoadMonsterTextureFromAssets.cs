@@ -89,20 +89,20 @@ public class LoadMonsterTextureFromAssets : MonoBehaviour {
         //Für den Piraten; Texturwechsel nach Rotation um 90°
         piratGeo = GameObject.FindGameObjectWithTag("pirat");
         if(PlayerPrefs.GetInt("playMode") == 2){
-            // These ranges assume degrees, but localRotation.y is a quaternion component that
-            // stays between -1 and 1.
-            if(piratGeo.transform.localRotation.y > 315 || piratGeo.transform.localRotation.y <= 45){
+            // The ship's heading in degrees picks its texture, which goes on the pirat material.
+            if(piratGeo.transform.localEulerAngles.y > 315 || piratGeo.transform.localEulerAngles.y <= 45){
                 piratAO = (Texture)Resources.Load("pirat_h");
             }
-            if(piratGeo.transform.localRotation.y > 45 && piratGeo.transform.localRotation.y <= 135){
+            if(piratGeo.transform.localEulerAngles.y > 45 && piratGeo.transform.localEulerAngles.y <= 135){
                 piratAO = (Texture)Resources.Load("pirat_r");
             }
-            if(piratGeo.transform.localRotation.y > 135 && piratGeo.transform.localRotation.y <= 225){
+            if(piratGeo.transform.localEulerAngles.y > 135 && piratGeo.transform.localEulerAngles.y <= 225){
                 piratAO = (Texture)Resources.Load("pirat_v");
             }
-            if(piratGeo.transform.localRotation.y > 225 && piratGeo.transform.localRotation.y <= 315){
+            if(piratGeo.transform.localEulerAngles.y > 225 && piratGeo.transform.localEulerAngles.y <= 315){
                 piratAO = (Texture)Resources.Load("pirat_l");
             }
+            pirat.SetTexture("_AOMap", piratAO);
         }
 	}
 

@@ -117,18 +117,19 @@ public class LoadTextureFromAssets_default : MonoBehaviour {
         //Für den Piraten; Texturwechsel nach Rotation um 90°
         piratGeo = GameObject.FindGameObjectWithTag("pirat");
         if(PlayerPrefs.GetInt("playMode") == 2){
-            if(piratGeo.transform.localRotation.y > 315 || piratGeo.transform.localRotation.y <= 45){
+            if(piratGeo.transform.localEulerAngles.y > 315 || piratGeo.transform.localEulerAngles.y <= 45){
                 piratAO = (Texture)Resources.Load("pirat_h");
             }
-            if(piratGeo.transform.localRotation.y > 45 && piratGeo.transform.localRotation.y <= 135){
+            if(piratGeo.transform.localEulerAngles.y > 45 && piratGeo.transform.localEulerAngles.y <= 135){
                 piratAO = (Texture)Resources.Load("pirat_r");
             }
-            if(piratGeo.transform.localRotation.y > 135 && piratGeo.transform.localRotation.y <= 225){
+            if(piratGeo.transform.localEulerAngles.y > 135 && piratGeo.transform.localEulerAngles.y <= 225){
                 piratAO = (Texture)Resources.Load("pirat_v");
             }
-            if(piratGeo.transform.localRotation.y > 225 && piratGeo.transform.localRotation.y <= 315){
+            if(piratGeo.transform.localEulerAngles.y > 225 && piratGeo.transform.localEulerAngles.y <= 315){
                 piratAO = (Texture)Resources.Load("pirat_l");
             }
+            pirat.SetTexture("_AOMap", piratAO);
         }
 	}
 

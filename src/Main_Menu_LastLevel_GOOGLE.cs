@@ -28,6 +28,7 @@ public class Main_Menu_LastLevel_GOOGLE : MonoBehaviour
 	
 	
 	public virtual IEnumerator Start(){
+		Main();
 		cheers = "Cheers"+System.Environment.NewLine+"Alex"+System.Environment.NewLine+"::::::::::::::::::::"+System.Environment.NewLine+"dratabex.example";
 		StartCoroutine(getMessage ());
 		promoURL = "http://www.dratabex.example/unity3d/promo64.png";
@@ -68,8 +69,7 @@ public class Main_Menu_LastLevel_GOOGLE : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Sizes and screen dimensions come only from here; Unity does not call Main itself, so unless
-	/// something else does, every button has zero size.
+	/// Sizes and screen dimensions come only from here; Start calls it first.
 	/// </summary>
 	public virtual void Main(){
 		w = Screen.width;

@@ -54,7 +54,7 @@ public class Menu_Button_For_Levels : MonoBehaviour {
         
 	}
 	
-	void Main () {
+	void Start () {
 		w=Screen.width;
 		h=Screen.height;
 	}

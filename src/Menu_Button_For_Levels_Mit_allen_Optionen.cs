@@ -17,6 +17,7 @@ public class Menu_Button_For_Levels_Mit_allen_Optionen : MonoBehaviour {
     /// </summary>
     void Start()
     {
+        Main();
         if (PlayerPrefs.HasKey("volume"))
         {
             AudioListener.volume= PlayerPrefs.GetFloat("volume");

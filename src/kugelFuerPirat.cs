@@ -59,8 +59,8 @@ public class kugelFuerPirat : MonoBehaviour
 		fogPosArr[1] = fogPos2.transform.position + fogY;
 		fogPosArr[2] = fogPos3.transform.position + fogY;
 		fogPosArr[3] = fogPos4.transform.position + fogY;
-		// Range(0, 3) never returns 3, so the fourth lid position is never used.
-		arrSize = 3;
+		// Range excludes its max, so arrSize 4 draws from all four lid positions.
+		arrSize = 4;
 		fog.transform.position = fogPosArr[UnityEngine.Random.Range(0, arrSize)];
 	}
 
