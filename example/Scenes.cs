@@ -103,6 +103,7 @@ public class Scenes
 
 		GameObject girl = Obj("girlGr", "girl");
 		GameObject butterfly = Obj("butterfly", "butterfly", girl.transform, new Vector3(0, 0.015f, 0));
+		butterfly.transform.localScale = new Vector3(0.1f, 0.1f, 0.1f);
 		Add<Renderer>(butterfly);
 		Add<butterflyStartPos>(butterfly);
 		Add<butterflyFollow>(butterfly);
