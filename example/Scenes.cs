@@ -71,6 +71,7 @@ public class Scenes
 
 		Vector3 start = new Vector3(0.12f, 0.005f, -0.12f);
 		GameObject ball = Obj("Player", "Player", null, start);
+		ball.transform.localScale = new Vector3(0.02f, 0.02f, 0.02f);
 		Add<Rigidbody>(ball);
 		Add<Collider>(ball);
 		Add<Renderer>(ball).material = Asset<Material>("kugel");
@@ -90,7 +91,7 @@ public class Scenes
 
 		GameObject pieces = Obj("level");
 		string[] pieceNames = { "wand_duenn", "wand_dick", "wand_aussen", "kante" };
-		foreach (string piece in pieceNames) Solid(Obj(piece, null, pieces.transform, new Vector3(0, 0, 0)), false);
+		foreach (string piece in pieceNames) Solid(Obj(piece, null, pieces.transform, new Vector3(0.14f, 0, 0.14f)), false);
 
 		GameObject camera = Obj("Main Camera", "MainCamera");
 		Add<Camera>(camera);
@@ -165,6 +166,7 @@ public class Scenes
 		Obj("star", null, layout.transform, new Vector3(-0.1f, 0.005f, 0.1f));
 		Obj("piratGr", null, layout.transform, new Vector3(0.02f, -0.085f, 0.04f));
 		Obj("pirat", null, layout.transform, new Vector3(0.02f, -0.085f, 0.04f)).transform.localEulerAngles = new Vector3(0, 90 * (level % 4), 0);
+		foreach (Transform piece in layout.transform) piece.localScale = new Vector3(0.02f, 0.02f, 0.02f);
 		Resources.Register("targetLocLevel" + level, layout);
 
 		GameObject setup = Obj("Setup");
