@@ -33,7 +33,8 @@ namespace UnityEngine
 		public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 		public static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
 		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
-		public override string ToString() { return "(" + x.ToString("0.###") + ", " + y.ToString("0.###") + ", " + z.ToString("0.###") + ")"; }
+		public override string ToString() { return "(" + N(x) + ", " + N(y) + ", " + N(z) + ")"; }
+		static string N(float f) { string s = f.ToString("0.###"); return s == "-0" ? "0" : s; }
 	}
 
 	/// <summary>Rotation; Euler angles follow the engine's order: z, then x, then y (degrees).</summary>

@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -29,8 +31,10 @@ public class LevelTests
 		s.Do("frames 2");
 		Near((Session.Ball.transform.position - cam.position).normalized, Forward(cam));
 
-		s.Do("hit ziel", "tilt 0 0.5 -0.8");
-		Near(new Vector3(0, -7.85f, 4.91f), Physics.gravity, 0.01f);
+		s.Do("tilt 0 0.5 -0.8");
+		Near(new Vector3(-4.91f, -7.85f, 0), Physics.gravity, 0.01f);
+		s.Do("hit ziel", "tilt 0.5 0 -0.8");
+		Near(new Vector3(-4.91f, -7.85f, 0), Physics.gravity, 0.01f);
 	}
 
 	[Fact]
@@ -161,7 +165,7 @@ public class LevelTests
 		Assert.False(Tagged("boy").GetComponent<sternAn>().enabled);
 		Assert.Equal("schatzkarte", Tagged("brett").renderer.material.GetTexture("_MainMap").name);
 		Assert.Equal("pirat_r", Session.On<LoadTextureFromAssets_default>("Setup").pirat.GetTexture("_AOMap").name);
-		Near(Session.Obj("targetLocLevel1(Clone)/deckel_cyl1").transform.position + new Vector3(0, 0.0006f, 0), Session.Obj("deckelGr/deckel_cyl1").transform.position);
+		Near(Session.Obj("targetLocLevel1(Clone)/deckel_cyl1").transform.position + new Vector3(0, 0.0006f, 0), Session.Obj("deckelGr/deckel_cyl1").transform.position, 0.0001f);
 		Assert.Equal(90, Session.Obj("boyGr/pirat").transform.localEulerAngles.y, 1);
 	}
 
@@ -309,5 +313,41 @@ public class LevelTests
 		Assert.False(Session.Obj("Setup").GetComponent<Projector_Shadow_On_Off>().kugelShadow.activeSelf);
 		s.Do("ball 0 0.005 0");
 		Assert.True(Session.Obj("kugelShadow").activeSelf);
+	}
+
+	/// <summary>Adds a texture loader with its own materials and textures, each named after its field.</summary>
+	static T Loader<T>(GameObject setup) where T : Component
+	{
+		T c = setup.AddComponent<T>();
+		foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
+			f.SetValue(c, f.FieldType == typeof(Material) ? new Material { name = f.Name } : (object)new Texture2D(1, 1) { name = f.Name });
+		return c;
+	}
+
+	[Fact]
+	public void TwinTextureLoadersPutTheirOwnArtOnTheMaterials()
+	{
+		Session s = Session.InLevel(2, play: false);
+		Tagged("pirat").transform.localEulerAngles = new Vector3(0, 10, 0);
+		GameObject setup = Session.Obj("Setup");
+		Environment.SetEnvironmentVariable("WWW_HOSTS", "assets.example=127.0.0.1:1");
+		var pirat = Loader<LoadTextureFromAssets_pirat>(setup);
+		var monster = Loader<LoadMonsterTextureFromAssets>(setup);
+		var local = Loader<LoadTextureFromAssets_Local>(setup);
+		var plain = Loader<LoadTextureFromAssets>(setup);
+		var www = Loader<LoadTextureFromAssets_WWW>(setup);
+		try
+		{
+			for (int i = 0; i < 300 && www.brett.GetTexture("_AlphaMap") == null; i++) { System.Threading.Thread.Sleep(10); s.Do("frames 1"); }
+		}
+		finally { Environment.SetEnvironmentVariable("WWW_HOSTS", null); }
+		Assert.Equal("schatzkarte", pirat.brett.GetTexture("_MainMap").name);
+		Assert.Equal("pirat_h", pirat.pirat.GetTexture("_AOMap").name);
+		Assert.Equal("pirat_h", monster.pirat.GetTexture("_AOMap").name);
+		Assert.Equal("kugelBoy", monster.kugelMonster.GetTexture("_MainMap").name);
+		Assert.Equal("wall_outside_ao_1", local.wandAussen.GetTexture("_AOMap").name);
+		Assert.Equal("board_ao_1", plain.wandAussen.GetTexture("_AOMap").name);
+		Assert.Equal("placeholder", www.brett.GetTexture("_AlphaMap").name);
+		Assert.Equal("wood_1", www.brett.GetTexture("_MainMap").name);
 	}
 }

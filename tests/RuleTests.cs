@@ -140,17 +140,26 @@ public class RuleTests
 		Assert.True(s.Logged("ad interstitial shown", mark));
 	}
 
+	/// <summary>Starts the game with the given licence version and runs its first frame.</summary>
+	static Game Started(string prefs, int version)
+	{
+		Game game = new Game(prefs);
+		Session.On<EULA>("Menu").checkVersion = version;
+		game.Frames(1);
+		return game;
+	}
+
 	[Fact]
 	public void NewLicenceVersionAsksAgain()
 	{
 		string prefs = Path.GetTempFileName();
 		File.Delete(prefs);
-		new Session(prefs).TapOn("Accept");
-		Game game = new Game(prefs);
-		Session.On<EULA>("Menu").checkVersion = 2;
-		game.Frames(1);
-		File.Delete(prefs);
+		Started(prefs, 2).Run("tap 780 750");
+		Started(prefs, 2);
+		Assert.DoesNotContain(GUI.Drawn, c => c.Content == "Accept");
+		Started(prefs, 3);
 		Assert.Contains(GUI.Drawn, c => c.Content == "Accept");
+		File.Delete(prefs);
 	}
 
 	[Fact]
@@ -161,5 +170,21 @@ public class RuleTests
 		PlayerPrefs.SetInt("glevel", 30);
 		s.Do("tap 200 400");
 		Assert.Equal(21, s.Scene);
+	}
+
+	[Fact]
+	public void FogLandsOnEachOfTheFourLids()
+	{
+		Session s = Session.InLevel(2);
+		GameObject fog = GameObject.FindGameObjectWithTag("fog");
+		var spots = new System.Collections.Generic.HashSet<string>();
+		for (int i = 0; i < 60; i++)
+		{
+			s.Do("hit schale");
+			spots.Add(fog.transform.position.ToString());
+		}
+		Assert.Equal(4, spots.Count);
+		for (int lid = 1; lid <= 4; lid++)
+			Assert.Contains((Session.Obj("targetLocLevel1(Clone)/deckel_cyl" + lid).transform.position + new Vector3(0, 0.01f, 0)).ToString(), spots);
 	}
 }
