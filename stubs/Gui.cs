@@ -104,24 +104,17 @@ namespace UnityEngine
 
 		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue)
 		{
-			Rect visible = Draw("Slider", position, value.ToString("0.##"));
-			if (Tapped(visible, out Vector2 at))
-			{
-				Rect placed = new Rect(Origin.x + position.x, Origin.y + position.y, position.width, position.height);
-				value = leftValue + (at.x - placed.x) / placed.width * (rightValue - leftValue);
-			}
-			return value;
+			return Slider(position, value, leftValue, rightValue, false);
 		}
 
-		internal static float VerticalSlider(Rect position, float value, float topValue, float bottomValue)
+		/// <summary>A tap on the slider sets the value from the tap's place along it.</summary>
+		internal static float Slider(Rect position, float value, float start, float end, bool vertical)
 		{
 			Rect visible = Draw("Slider", position, value.ToString("0.##"));
-			if (Tapped(visible, out Vector2 at))
-			{
-				Rect placed = new Rect(Origin.x + position.x, Origin.y + position.y, position.width, position.height);
-				value = topValue + (at.y - placed.y) / placed.height * (bottomValue - topValue);
-			}
-			return value;
+			if (!Tapped(visible, out Vector2 at)) return value;
+			Rect placed = new Rect(Origin.x + position.x, Origin.y + position.y, position.width, position.height);
+			float share = vertical ? (at.y - placed.y) / placed.height : (at.x - placed.x) / placed.width;
+			return start + share * (end - start);
 		}
 	}
 
@@ -154,7 +147,7 @@ namespace UnityEngine
 
 		public static float VerticalSlider(float value, float topValue, float bottomValue)
 		{
-			return GUI.VerticalSlider(Next(SliderWidth, SliderHeight), value, topValue, bottomValue);
+			return GUI.Slider(Next(SliderWidth, SliderHeight), value, topValue, bottomValue, true);
 		}
 	}
 
