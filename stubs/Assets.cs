@@ -168,6 +168,7 @@ namespace UnityEngine
 		byte[] body;
 		string failure;
 		Texture2D image;
+		static readonly Texture2D placeholder = new Texture2D(8, 8) { name = "placeholder" };
 
 		public WWW(string url)
 		{
@@ -214,7 +215,7 @@ namespace UnityEngine
 			get
 			{
 				if (image) return image;
-				if (!done || failure != null) return new Texture2D(8, 8) { name = "placeholder" };
+				if (!done || failure != null) return placeholder;
 				return image = new Texture2D(1, 1) { name = Path.GetFileNameWithoutExtension(new Uri(url).AbsolutePath) };
 			}
 		}
