@@ -167,6 +167,14 @@ public class LevelTests
 		Assert.Equal("pirat_r", Session.On<LoadTextureFromAssets_default>("Setup").pirat.GetTexture("_AOMap").name);
 		Near(Session.Obj("targetLocLevel1(Clone)/deckel_cyl1").transform.position + new Vector3(0, 0.0006f, 0), Session.Obj("deckelGr/deckel_cyl1").transform.position, 0.0001f);
 		Assert.Equal(90, Session.Obj("boyGr/pirat").transform.localEulerAngles.y, 1);
+
+		Session.InLevel(0, 9, play: false);
+		Assert.Equal("brett_ao_5", Session.On<LoadTextureFromAssets_default>("Setup").aoProjector.GetTexture("_AOMap").name);
+		Session.InLevel(2, 17, play: false);
+		Material board17 = Tagged("brett").renderer.material;
+		Assert.Equal("schatzkarte", board17.GetTexture("_MainMap").name);
+		Assert.Equal("12board_ao_17", board17.GetTexture("_AOMap").name);
+		Assert.Equal("alpha_17", board17.GetTexture("_AlphaMap").name);
 	}
 
 	[Fact]
