@@ -49,10 +49,13 @@ namespace UnityEngine
 			return new Rect(x, y, Math.Max(0, Math.Min(a.xMax, b.xMax) - x), Math.Max(0, Math.Min(a.yMax, b.yMax) - y));
 		}
 
+		/// <summary>The rectangle in screen coordinates, moved by the open group.</summary>
+		static Rect Place(Rect r) { return new Rect(Origin.x + r.x, Origin.y + r.y, r.width, r.height); }
+
 		/// <summary>Records the control if any of it is visible; returns its visible part.</summary>
 		internal static Rect Draw(string kind, Rect r, string content, string background = null)
 		{
-			Rect placed = new Rect(Origin.x + r.x, Origin.y + r.y, r.width, r.height);
+			Rect placed = Place(r);
 			Rect visible = Intersect(placed, Clip);
 			if (visible.width > 0 && visible.height > 0)
 				Drawn.Add(new DrawnControl { Kind = kind, Rect = placed, Content = content ?? "", Background = background });
@@ -112,7 +115,7 @@ namespace UnityEngine
 		{
 			Rect visible = Draw("Slider", position, value.ToString("0.##"));
 			if (!Tapped(visible, out Vector2 at)) return value;
-			Rect placed = new Rect(Origin.x + position.x, Origin.y + position.y, position.width, position.height);
+			Rect placed = Place(position);
 			float share = vertical ? (at.y - placed.y) / placed.height : (at.x - placed.x) / placed.width;
 			return start + share * (end - start);
 		}
