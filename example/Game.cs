@@ -106,7 +106,6 @@ public class Game
 		other.SendMessage(message, new Collision(ball));
 	}
 
-	/// <summary>The controls of the last frame, the visible texts, the ball, gravity and time scale, then the new records.</summary>
 	static bool Repeats(int a, int b, int length)
 	{
 		if (b + length > Host.Log.Count) return false;
@@ -114,6 +113,7 @@ public class Game
 		return true;
 	}
 
+	/// <summary>The controls of the last frame, the visible texts, the ball, gravity and time scale, then the new records.</summary>
 	public string Screen()
 	{
 		StringBuilder sb = new StringBuilder();
