@@ -132,7 +132,7 @@ public class Level_SelectorBackup : MonoBehaviour
 		}
 		if(GUI.Button(new Rect(w-ButtonSize*1.4f,h-ButtonSize*1.6f-offset,ButtonSize*1.3f,ButtonSize*1.3f),play)){
 			audio.PlayOneShot(buttonSound);
-			((Level_Selector)GetComponent(typeof(Level_Selector))).enabled = false;
+			((Level_SelectorBackup)GetComponent(typeof(Level_SelectorBackup))).enabled = false;
 			((SlideMenuLevel)GetComponent(typeof(SlideMenuLevel))).enabled = true;
 			if(Application.platform == RuntimePlatform.Android){
 				AdMobAndroid.hideBanner(true);

@@ -81,11 +81,11 @@ public class Menu_Button_For_Levels_Mit_allen_Optionen : MonoBehaviour {
             Application.LoadLevel(Application.loadedLevel);
         }
 
-        // Go back hands control to Main_Menu without changing timeScale.
+        // Go back closes this overlay and hands control to Main_Menu without changing timeScale.
         if (GUI.Button(new Rect(w - 160, h - 80, boxWidth, boxHeigth), "Go back"))
         {
              
-        ((Menu_Button)GetComponent(typeof(Menu_Button))).enabled = false;
+        ((Menu_Button_For_Levels_Mit_allen_Optionen)GetComponent(typeof(Menu_Button_For_Levels_Mit_allen_Optionen))).enabled = false;
         ((Main_Menu)GetComponent(typeof(Main_Menu))).enabled = true;
         }
 

@@ -149,7 +149,7 @@ void Awake ()
     	GetComponent<AudioSource>().PlayOneShot(buttonSound);
 	menu = false;
 	slidePos = w;
-	GetComponent<SlideMenuLevel>().enabled = false;
+	GetComponent<SlideMenuLevelBackup>().enabled = false;
 	GetComponent<Level_Selector>().enabled = true;
     }
     

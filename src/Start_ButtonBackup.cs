@@ -85,7 +85,7 @@ public class Start_ButtonBackup : MonoBehaviour {
 			GetComponent<AudioSource>().PlayOneShot(buttonSound);
 			AdMobAndroid.hideBanner(true);
 			// Play switches directly to the slider, with no slide-out animation.
-			GetComponent<Start_Button>().enabled = false;
+			GetComponent<Start_ButtonBackup>().enabled = false;
 			GetComponent<SlideMenuLevel>().enabled = true;
     			Time.timeScale=1;
        			}
@@ -93,7 +93,7 @@ public class Start_ButtonBackup : MonoBehaviour {
 			{
 			GetComponent<AudioSource>().PlayOneShot(buttonSound);
 			AdMobAndroid.hideBanner(false);
-			GetComponent<Start_Button>().enabled = false;
+			GetComponent<Start_ButtonBackup>().enabled = false;
 	        GetComponent<Level_Selector>().enabled = true;
 	        Time.timeScale=0;
        			}

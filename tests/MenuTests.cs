@@ -213,9 +213,47 @@ public class MenuTests
 		Assert.Equal(0.5f, PlayerPrefs.GetFloat("locomotion"));
 		s.TapOn("Go back");
 		Assert.True(menu.GetComponent<Main_Menu>().enabled);
+		Assert.False(menu.GetComponent<Menu_Button_For_Levels_Mit_allen_Optionen>().enabled);
 		menu.GetComponent<Main_Menu>().enabled = false;
+		menu.GetComponent<Menu_Button_For_Levels_Mit_allen_Optionen>().enabled = true;
 		int mark = s.Mark();
 		s.Do("frames 1").TapOn("Reset Game");
 		Assert.True(s.Logged("scene 0 loaded", mark));
+	}
+
+	[Fact]
+	public void BackupScreensSizeThemselvesAndCloseThemselves()
+	{
+		Session s = Session.InLevel(0, play: false);
+		GameObject info = Session.Obj("Global_Info");
+		Start_Button start = info.GetComponent<Start_Button>();
+		start.enabled = false;
+		Start_ButtonBackup startBackup = info.AddComponent<Start_ButtonBackup>();
+		startBackup.play = start.play;
+		s.Do("frames 1").TapOn("play");
+		Assert.False(startBackup.enabled);
+		Assert.True(info.GetComponent<SlideMenuLevel>().enabled);
+
+		info.GetComponent<SlideMenuLevel>().enabled = false;
+		Level_SelectorBackup picker = info.AddComponent<Level_SelectorBackup>();
+		picker.play = start.play;
+		s.Do("frames 1").TapOn("play");
+		Assert.False(picker.enabled);
+		Assert.Equal(1, Time.timeScale);
+
+		SlideMenuLevel slider = info.GetComponent<SlideMenuLevel>();
+		slider.enabled = false;
+		SlideMenuLevelBackup slide = info.AddComponent<SlideMenuLevelBackup>();
+		slide.levelSelector = start.levelSelector;
+		slide.slideSkin = slider.slideSkin;
+		slide.windowSkin = slider.windowSkin;
+		slide.socialSkin = new GUISkin();
+		s.Do("frames 1").TapOn("").Do("frames 60").TapOn("levelSelector");
+		Assert.False(slide.enabled);
+		Assert.True(info.GetComponent<Level_Selector>().enabled);
+
+		info.AddComponent<Global_ControlBackup>();
+		s.Do("hit ziel", "frames 1");
+		Assert.Equal(512, GUI.Drawn.Find(c => c.Content.StartsWith("New local highscore!")).Rect.width);
 	}
 }
