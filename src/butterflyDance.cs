@@ -13,6 +13,7 @@ public class butterflyDance : MonoBehaviour
     private GameObject pixie;
     private GameObject girl;
     private GameObject star;
+    private bool reachedBall;
     
     public butterflyDance()
     {
@@ -46,7 +47,7 @@ public class butterflyDance : MonoBehaviour
     public virtual void Update()
     {
         distance = Vector3.Distance(player.transform.position, transform.position);
-        if (distance > 0.01f)
+        if (distance > 0.01f && !reachedBall)
         {
             // If the ball's start speed is 1 or more, smoothTime is 0 or negative; at speed 0.5 it
             // is 0.75.
@@ -62,8 +63,9 @@ public class butterflyDance : MonoBehaviour
             transform.RotateAround(new Vector3(0, player.transform.position.y, 0), Vector3.up, 12 * Time.deltaTime);
             return;
         }
-        // Reached only within 0.01 units of the ball; from then on the object heads for the "ziel"
+        // Reached once within 0.01 units of the ball; from then on the object heads for the "ziel"
         // object and takes its height.
+        reachedBall = true;
         var v3 = transform.position;
         v3.x = Mathf.SmoothDamp(transform.position.x, star.transform.position.x, ref velocity.x, smoothTime);
         transform.position = v3;

@@ -31,13 +31,13 @@ public class glupscher_rauf : MonoBehaviour
         if (distance > 0.1f)
         {
             var p = transform.position;
-            // Out of range, y snaps to 0 and x returns to its start, but the scale is not restored
-            // here.
+            // Out of range, y snaps to 0 and x and the scale return to their start.
             p.y = 0;
             transform.position = p;
             var v = transform.position;
             v.x = startLoc.transform.position.x;
             transform.position = v;
+            transform.localScale = startLoc.transform.localScale;
         }
         else
         {

@@ -49,7 +49,13 @@ public class ClosingAndToolsTests
 			int mark = s.Mark();
 			s.TapOn("promo64");
 			Assert.True(s.Logged("open url market://details?id=de.dratabex.WaterBubbleRingToss", mark));
-			s.TapOn("home");
+			Session.Obj("LastLevel").AddComponent<LastLevelGOOGLEMYMarketAd>();
+			Session.On<Main_Menu_LastLevel_GOOGLE>("LastLevel").enabled = false;
+			mark = s.Mark();
+			s.Do("frames 1", "tap 1238 620");
+			Assert.True(s.Logged("open url market://details?id=de.dratabex.WaterBubbleRingToss", mark));
+			Session.On<Main_Menu_LastLevel_GOOGLE>("LastLevel").enabled = true;
+			s.Do("frames 1").TapOn("home");
 			Assert.Equal(0, s.Scene);
 
 			fail = true;

@@ -262,6 +262,13 @@ public class LevelTests
 		Transform pixie = Tagged("pixie").transform;
 		Vector3 toBall = Session.Ball.transform.position - pixie.position;
 		Near(new Vector3(toBall.x, 0, toBall.z).normalized, Forward(pixie), 0.01f);
+		Vector3 at = pixie.position, star = Tagged("ziel").transform.position, back = at + (at - star);
+		Func<float> toStar = () => Vector3.Distance(new Vector3(pixie.position.x, 0, pixie.position.z), new Vector3(star.x, 0, star.z));
+		s.Do(FormattableString.Invariant($"ball {at.x} {at.y} {at.z}"));
+		float touched = toStar();
+		s.Do(FormattableString.Invariant($"ball {back.x} {at.y} {back.z}"), "frames 30");
+		Assert.True(toStar() < touched);
+		Assert.Equal(star.y, pixie.position.y);
 
 		int mark = s.Mark();
 		s.Do("enter butterflyTrigger", "frames 10");
@@ -336,7 +343,7 @@ public class LevelTests
 	public void TwinTextureLoadersPutTheirOwnArtOnTheMaterials()
 	{
 		Session s = Session.InLevel(2, play: false);
-		Tagged("pirat").transform.localEulerAngles = new Vector3(0, 10, 0);
+		Tagged("pirat").transform.localEulerAngles = new Vector3(0, 100, 0);
 		GameObject setup = Session.Obj("Setup");
 		Environment.SetEnvironmentVariable("WWW_HOSTS", "assets.example=127.0.0.1:1");
 		var pirat = Loader<LoadTextureFromAssets_pirat>(setup);
@@ -350,8 +357,8 @@ public class LevelTests
 		}
 		finally { Environment.SetEnvironmentVariable("WWW_HOSTS", null); }
 		Assert.Equal("schatzkarte", pirat.brett.GetTexture("_MainMap").name);
-		Assert.Equal("pirat_h", pirat.pirat.GetTexture("_AOMap").name);
-		Assert.Equal("pirat_h", monster.pirat.GetTexture("_AOMap").name);
+		Assert.Equal("pirat_r", pirat.pirat.GetTexture("_AOMap").name);
+		Assert.Equal("pirat_r", monster.pirat.GetTexture("_AOMap").name);
 		Assert.Equal("kugelBoy", monster.kugelMonster.GetTexture("_MainMap").name);
 		Assert.Equal("wall_outside_ao_1", local.wandAussen.GetTexture("_AOMap").name);
 		Assert.Equal("board_ao_1", plain.wandAussen.GetTexture("_AOMap").name);
