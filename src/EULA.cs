@@ -31,12 +31,12 @@ public class EULA : MonoBehaviour
 			// A stored value that differs from checkVersion leaves this component enabled, so
 			// raising checkVersion asks again.
 			if (PlayerPrefs.GetInt ("eulaAccept") == checkVersion) {
-				((Main_Menu)GetComponent(typeof(Main_Menu))).enabled = true;
-				((EULA)GetComponent(typeof(EULA))).enabled = false;
+				GetComponent<Main_Menu>().enabled = true;
+				GetComponent<EULA>().enabled = false;
 			}
 		}
 		else{
-			((EULA)GetComponent(typeof(EULA))).enabled = true;
+			GetComponent<EULA>().enabled = true;
 		}
 	}
 
@@ -44,11 +44,11 @@ public class EULA : MonoBehaviour
 		GUI.skin = buttonSkin;
         if(GUI.Button(new Rect(w/2 + 70,h-80,140,60),"Accept")){
 			audio.PlayOneShot(buttonSound);
-			((Main_Menu)GetComponent(typeof(Main_Menu))).enabled = true;
+			GetComponent<Main_Menu>().enabled = true;
 			// Storing checkVersion rather than a flag is what lets the check in Start spot a new
 			// licence version.
 			PlayerPrefs.SetInt ("eulaAccept", checkVersion);
-			((EULA)GetComponent(typeof(EULA))).enabled = false;
+			GetComponent<EULA>().enabled = false;
 		}
         if(GUI.Button(new Rect(w/2 - 210,h-80,140,60),"Quit")){
 			audio.PlayOneShot(buttonSound);

@@ -6,7 +6,7 @@ public class GoProVersion : MonoBehaviour {
 	/// Turns the attached GUIText on and fills it with the unavailability notice.
 	/// </summary>
 	void Start () {
-		((GUIText)GetComponent(typeof(GUIText))).enabled=true;
+		GetComponent<GUIText>().enabled=true;
 		guiText.text = " Pro Version - not available  at the moment";
 	}
 	

@@ -52,7 +52,7 @@ public class Level_Selector : MonoBehaviour
 		levelButtonSize = w/10;
 		// The picker pauses the game; the play button sets timeScale back to 1.
 		Time.timeScale=0;
-		((GUIText)GetComponent(typeof(GUIText))).enabled = false;
+		GetComponent<GUIText>().enabled = false;
 		level=PlayerPrefs.GetInt(levelArr[PlayerPrefs.GetInt("playMode")]);
 	   if(level<8){
 			slidePos=0;
@@ -113,11 +113,11 @@ public class Level_Selector : MonoBehaviour
 					// Comparing ampel rather than i against level keeps the click result in line
 					// with the colour shown.
 					if(ampel==rot){
-						((GUIText)GetComponent(typeof(GUIText))).enabled = true;
+						GetComponent<GUIText>().enabled = true;
 						guiText.material.color = Color.black;
 						guiText.text="Access denied!";
 					}else{
-						((GUIText)GetComponent(typeof(GUIText))).enabled = true;
+						GetComponent<GUIText>().enabled = true;
 						guiText.material.color = Color.black;
 						guiText.text="loading ...";
 						Application.LoadLevel(i);
@@ -132,8 +132,8 @@ public class Level_Selector : MonoBehaviour
 		}
 		if(GUI.Button(new Rect(w-ButtonSize*1.4f,h-ButtonSize*1.6f-offset,ButtonSize*1.3f,ButtonSize*1.3f),play)){
 			audio.PlayOneShot(buttonSound);
-			((Level_Selector)GetComponent(typeof(Level_Selector))).enabled = false;
-			((SlideMenuLevel)GetComponent(typeof(SlideMenuLevel))).enabled = true;
+			GetComponent<Level_Selector>().enabled = false;
+			GetComponent<SlideMenuLevel>().enabled = true;
 			// AdMobAndroid is only called on Android.
 			if(Application.platform == RuntimePlatform.Android){
 				AdMobAndroid.hideBanner(true);

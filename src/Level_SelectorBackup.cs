@@ -62,7 +62,7 @@ public class Level_SelectorBackup : MonoBehaviour
 		// Example: w 800 gives a 76 pixel button.
 		levelButtonSize = (int)(0.095f*w);
 		Time.timeScale=0;
-		((GUIText)GetComponent(typeof(GUIText))).enabled = false;
+		GetComponent<GUIText>().enabled = false;
 		level=PlayerPrefs.GetInt(levelArr[PlayerPrefs.GetInt("playMode")]);
 	   if(level<8){
 			slidePos=0;
@@ -92,7 +92,7 @@ public class Level_SelectorBackup : MonoBehaviour
 		if(PlayerPrefs.GetInt("playMode") == 1)
 			GUI.skin = levelSkinBlue;
 		else GUI.skin = levelSkin;
-		GUI.Box(new Rect((int)0,0.21f*h,(int)w,0.2f*h),"<--          -->");
+		GUI.Box(new Rect(0,0.21f*h,w,0.2f*h),"<--          -->");
 		for(i=1;i<=Application.levelCount-1;i++) {
 			{
 				// Buttons are spaced w/8 apart and shifted by slidePos; example: w 800, i 1,
@@ -114,11 +114,11 @@ public class Level_SelectorBackup : MonoBehaviour
 				if(GUI.Button(new Rect(buttonPosX,buttonPosY,levelButtonSize,levelButtonSize),i.ToString())){
 					audio.PlayOneShot(buttonSound);
 					if(ampel==rot){
-						((GUIText)GetComponent(typeof(GUIText))).enabled = true;
+						GetComponent<GUIText>().enabled = true;
 						guiText.material.color = Color.black;
 						guiText.text="Access denied!";
 					}else{
-						((GUIText)GetComponent(typeof(GUIText))).enabled = true;
+						GetComponent<GUIText>().enabled = true;
 						guiText.material.color = Color.black;
 						guiText.text="loading ...";
 						Application.LoadLevel(i);
@@ -132,8 +132,8 @@ public class Level_SelectorBackup : MonoBehaviour
 		}
 		if(GUI.Button(new Rect(w-ButtonSize*1.4f,h-ButtonSize*1.6f-offset,ButtonSize*1.3f,ButtonSize*1.3f),play)){
 			audio.PlayOneShot(buttonSound);
-			((Level_SelectorBackup)GetComponent(typeof(Level_SelectorBackup))).enabled = false;
-			((SlideMenuLevel)GetComponent(typeof(SlideMenuLevel))).enabled = true;
+			GetComponent<Level_SelectorBackup>().enabled = false;
+			GetComponent<SlideMenuLevel>().enabled = true;
 			if(Application.platform == RuntimePlatform.Android){
 				AdMobAndroid.hideBanner(true);
 			}

@@ -10,41 +10,41 @@ public class MainManu_Controller : MonoBehaviour {
        var newCredits=true;
        
 
-       if(((Main_Menu) GetComponent(typeof(Main_Menu))).enabled==newCredits)
+       if(GetComponent<Main_Menu>().enabled==newCredits)
        {
-          ((Menu_Button) GetComponent(typeof(Menu_Button))).enabled=false; 
-       ((Level_Selector) GetComponent(typeof(Level_Selector))).enabled=false; 
-       ((ResetGame)GetComponent(typeof(ResetGame))).enabled=false; 
-       ((GUIText) GetComponent(typeof(GUIText))).enabled=false;       
+          GetComponent<Menu_Button>().enabled=false; 
+       GetComponent<Level_Selector>().enabled=false; 
+       GetComponent<ResetGame>().enabled=false; 
+       GetComponent<GUIText>().enabled=false;       
        }
        
         else
-           if(((Menu_Button) GetComponent(typeof(Menu_Button))).enabled==newCredits)
+           if(GetComponent<Menu_Button>().enabled==newCredits)
            {
                 
-           ((Main_Menu) GetComponent(typeof(Main_Menu))).enabled=false; 
-           ((Level_Selector) GetComponent(typeof(Level_Selector))).enabled=false;  
-           ((ResetGame)GetComponent(typeof(ResetGame))).enabled=false;  
-           ((GUIText) GetComponent(typeof(GUIText))).enabled=false;        
+           GetComponent<Main_Menu>().enabled=false; 
+           GetComponent<Level_Selector>().enabled=false;  
+           GetComponent<ResetGame>().enabled=false;  
+           GetComponent<GUIText>().enabled=false;        
            }
            else
-          if(((Level_Selector) GetComponent(typeof(Level_Selector))).enabled==newCredits)
+          if(GetComponent<Level_Selector>().enabled==newCredits)
           {
   
-             ((Main_Menu) GetComponent(typeof(Main_Menu))).enabled=false; 
-             ((Menu_Button) GetComponent(typeof(Menu_Button))).enabled=false; 
-             ((ResetGame)GetComponent(typeof(ResetGame))).enabled=false; 
-             ((GUIText) GetComponent(typeof(GUIText))).enabled=false;        
+             GetComponent<Main_Menu>().enabled=false; 
+             GetComponent<Menu_Button>().enabled=false; 
+             GetComponent<ResetGame>().enabled=false; 
+             GetComponent<GUIText>().enabled=false;        
           }
           
         // Checked separately, outside the else chain, so an enabled ResetGame always hides the
         // other three screens and the text.
-        if(((ResetGame) GetComponent(typeof(ResetGame))).enabled==newCredits)
+        if(GetComponent<ResetGame>().enabled==newCredits)
         {
-        ((Main_Menu) GetComponent(typeof(Main_Menu))).enabled=false; 
-        ((Level_Selector) GetComponent(typeof(Level_Selector))).enabled=false;  
-        ((Menu_Button) GetComponent(typeof(Menu_Button))).enabled=false; 
-        ((GUIText) GetComponent(typeof(GUIText))).enabled=false;       
+        GetComponent<Main_Menu>().enabled=false; 
+        GetComponent<Level_Selector>().enabled=false;  
+        GetComponent<Menu_Button>().enabled=false; 
+        GetComponent<GUIText>().enabled=false;       
         }
         
        

@@ -36,7 +36,7 @@ public class Main_Menu : MonoBehaviour
 	}
 	
 	public virtual void Awake(){
-		((GUIText)GetComponent(typeof(GUIText))).enabled = false;
+		GetComponent<GUIText>().enabled = false;
 	}
 	
 	/// <summary>
@@ -45,7 +45,7 @@ public class Main_Menu : MonoBehaviour
 	/// </summary>
 	public virtual void LoadLevel(){
 		audio.PlayOneShot(buttonSound);
-		((startAdmob)GetComponent(typeof(startAdmob))).enabled = false;
+		GetComponent<startAdmob>().enabled = false;
 		// Called without a platform check, unlike the level picker.
 		AdMobAndroid.hideBanner(false);
 		level=PlayerPrefs.GetInt(levelArr[PlayerPrefs.GetInt("playMode")]);
@@ -70,7 +70,7 @@ public class Main_Menu : MonoBehaviour
 			else{
     			PlayerPrefs.SetInt (levelArr[PlayerPrefs.GetInt("playMode")], 1);
 			}
-			((GUIText)GetComponent(typeof(GUIText))).enabled = true;
+			GetComponent<GUIText>().enabled = true;
 			LoadLevel();
 		}
 		
@@ -85,7 +85,7 @@ public class Main_Menu : MonoBehaviour
 			else{
     			PlayerPrefs.SetInt (levelArr[PlayerPrefs.GetInt("playMode")], 1);
 			}
-			((GUIText)GetComponent(typeof(GUIText))).enabled = true;
+			GetComponent<GUIText>().enabled = true;
 			LoadLevel();
 		}
 		
@@ -98,7 +98,7 @@ public class Main_Menu : MonoBehaviour
 			else{
     			PlayerPrefs.SetInt (levelArr[PlayerPrefs.GetInt("playMode")], 1);
 			}
-			((GUIText)GetComponent(typeof(GUIText))).enabled = true;
+			GetComponent<GUIText>().enabled = true;
 			LoadLevel();
 		}
 		
@@ -111,7 +111,7 @@ public class Main_Menu : MonoBehaviour
 			else{
     			PlayerPrefs.SetInt (levelArr[PlayerPrefs.GetInt("playMode")], 1);
 			}
-			((GUIText)GetComponent(typeof(GUIText))).enabled = true;
+			GetComponent<GUIText>().enabled = true;
 			LoadLevel();
 		}
 	}

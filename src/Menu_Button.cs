@@ -30,8 +30,8 @@ public class Menu_Button : MonoBehaviour
 		//sets this modescript to false and reneables the Menu Script
 		if(GUI.Button(new Rect(w-160, h-160, boxWidth, boxHeigth), "Main Menu"))
 		{
-			(GetComponent(typeof(Main_Menu)) as MonoBehaviour).enabled = true;
-			(GetComponent(typeof(Menu_Button)) as MonoBehaviour).enabled = false;
+			GetComponent<Main_Menu>().enabled = true;
+			GetComponent<Menu_Button>().enabled = false;
 			// Restores normal time in case the calibration mode was entered with time paused.
 			Time.timeScale=1;
 		}

@@ -37,7 +37,7 @@ public class Menu_Button_For_Levels : MonoBehaviour {
         if (GUI.Button(new Rect(w - 170, h - 80, boxWidth, boxHeigth), "Continue"))
         {
             AdMobAndroid.hideBanner(true);
-          ((Menu_Button_For_Levels)GetComponent(typeof(Menu_Button_For_Levels))).enabled = false;
+          GetComponent<Menu_Button_For_Levels>().enabled = false;
           Time.timeScale = 1;
         }
       

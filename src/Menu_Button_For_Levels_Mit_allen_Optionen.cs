@@ -29,8 +29,8 @@ public class Menu_Button_For_Levels_Mit_allen_Optionen : MonoBehaviour {
             PlayerPrefs.SetFloat("volume", AudioListener.volume);
         }
 
-            ((GUIText)GetComponent(typeof(GUIText))).enabled = false;
-            ((Main_Menu)GetComponent(typeof(Main_Menu))).enabled = false;
+            GetComponent<GUIText>().enabled = false;
+            GetComponent<Main_Menu>().enabled = false;
             Time.timeScale = 0;
         
     }
@@ -85,8 +85,8 @@ public class Menu_Button_For_Levels_Mit_allen_Optionen : MonoBehaviour {
         if (GUI.Button(new Rect(w - 160, h - 80, boxWidth, boxHeigth), "Go back"))
         {
              
-        ((Menu_Button_For_Levels_Mit_allen_Optionen)GetComponent(typeof(Menu_Button_For_Levels_Mit_allen_Optionen))).enabled = false;
-        ((Main_Menu)GetComponent(typeof(Main_Menu))).enabled = true;
+        GetComponent<Menu_Button_For_Levels_Mit_allen_Optionen>().enabled = false;
+        GetComponent<Main_Menu>().enabled = true;
         }
 
         if (GUI.Button(new Rect(w - 320, h - 80, boxWidth, boxHeigth), "Quit Game"))

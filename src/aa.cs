@@ -30,7 +30,7 @@ public class aa : MonoBehaviour
 
 	public virtual IEnumerator piratTauchtAuf()
 	{
-		(GetComponent(typeof(t)) as t).enabled = false;
+		GetComponent<t>().enabled = false;
 		pirat.renderer.enabled = true;
 		pirat.collider.enabled = true;
 		tauchenFog.particleEmitter.enabled = true;

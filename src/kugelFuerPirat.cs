@@ -98,11 +98,11 @@ public class kugelFuerPirat : MonoBehaviour
 			monster.transform.position = monsterPos;
 			monster.transform.localScale = new Vector3(0.9f, 0.9f, 0.9f);
 			// Only a surfaced pirate dives again, so the sink sound plays once per dive.
-			if ((boy.GetComponent<aa>() as aa).enabled)
+			if (boy.GetComponent<aa>().enabled)
 			{
 				audio.PlayOneShot(piratSinktSound);
-				(boy.GetComponent<aa>() as aa).enabled = false;
-				(boy.GetComponent<t>() as t).enabled = true;
+				boy.GetComponent<aa>().enabled = false;
+				boy.GetComponent<t>().enabled = true;
 			}
 			// Fog stays untouchable until its particles have died out, so the ball cannot
 			// retrigger it at once.
@@ -118,7 +118,7 @@ public class kugelFuerPirat : MonoBehaviour
 			// The pirate only counts as hit while the ball is about level with the board.
 			if (player.transform.position.y >= -0.01f)
 			{
-				(boy.GetComponent<piratGetroffen>() as piratGetroffen).enabled = true;
+				boy.GetComponent<piratGetroffen>().enabled = true;
 				// This script is removed so no more collisions are handled after the hit.
 				UnityEngine.Object.Destroy(this);
 				return;
@@ -137,12 +137,12 @@ public class kugelFuerPirat : MonoBehaviour
 				monster.transform.position = monsterPos;
 				fog.particleEmitter.emit = false;
 				fog.transform.position = fogPosArr[UnityEngine.Random.Range(0, arrSize)];
-				(boy.GetComponent<aa>() as aa).enabled = true;
+				boy.GetComponent<aa>().enabled = true;
 				monsterstop.renderer.enabled = true;
 				monsterstop.collider.enabled = true;
 				audio.PlayOneShot(piratTauchtAufSound);
 				audio.PlayOneShot(geistTauchtAuf);
-				(monster.GetComponent<monster_follow>() as monster_follow).enabled = true;
+				monster.GetComponent<monster_follow>().enabled = true;
 				// Turning off the trigger starts the chase in monster_follow.Update.
 				monster.collider.isTrigger = false;
 				return;
@@ -152,7 +152,7 @@ public class kugelFuerPirat : MonoBehaviour
 		{
 			// Touching the stop marker ends the chase and parks the ghost as a trigger again.
 			audio.PlayOneShot(monsterStopSound);
-			(monster.GetComponent<monster_follow>() as monster_follow).enabled = false;
+			monster.GetComponent<monster_follow>().enabled = false;
 			monster.collider.isTrigger = true;
 			fog.gameObject.particleEmitter.emit = false;
 			fog.transform.position = fogPosArr[UnityEngine.Random.Range(0, arrSize)];

@@ -24,9 +24,9 @@ public class piratGetroffen : MonoBehaviour
 	public virtual IEnumerator Start()
 	{
 		// Removes the dive and surface scripts so they stop moving piratGr while it sinks here.
-		UnityEngine.Object.Destroy((aa)GetComponent(typeof(aa)));
-		UnityEngine.Object.Destroy((t)GetComponent(typeof(t)));
-		(GetComponent(typeof(sternAn)) as sternAn).enabled = true;
+		UnityEngine.Object.Destroy(GetComponent<aa>());
+		UnityEngine.Object.Destroy(GetComponent<t>());
+		GetComponent<sternAn>().enabled = true;
 		fog = GameObject.FindGameObjectWithTag("fog");
 		pirat = GameObject.FindGameObjectWithTag("pirat");
 		piratGr = GameObject.FindGameObjectWithTag("piratGr");
@@ -48,7 +48,7 @@ public class piratGetroffen : MonoBehaviour
 		fogPos = fog.transform.position;
 		fogPos.z = pirat.transform.position.z;
 		fog.transform.position = fogPos;
-		(fog.GetComponent<boyFog>() as boyFog).enabled = false;
+		fog.GetComponent<boyFog>().enabled = false;
 		fog.particleEmitter.enabled = true;
 		fog.particleEmitter.emit = true;
 		fog.particleEmitter.maxEnergy = 3;
@@ -63,10 +63,10 @@ public class piratGetroffen : MonoBehaviour
 		yield return new WaitForSeconds(3);
 		UnityEngine.Object.Destroy(fog);
 		UnityEngine.Object.Destroy(explode);
-		UnityEngine.Object.Destroy((piratSeegang)GetComponent(typeof(piratSeegang)));
+		UnityEngine.Object.Destroy(GetComponent<piratSeegang>());
 		UnityEngine.Object.Destroy(piratGr);
 		// Self-removal ends Update's sinking after 7 s.
-		UnityEngine.Object.Destroy((piratGetroffen)GetComponent(typeof(piratGetroffen)));
+		UnityEngine.Object.Destroy(GetComponent<piratGetroffen>());
 	}
 
 	public virtual void Update()

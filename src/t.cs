@@ -22,7 +22,7 @@ public class t : MonoBehaviour
 	{
 		// Disabling then re-enabling the emitter restarts it.
 		tauchenFog.particleEmitter.enabled = false;
-		(GetComponent(typeof(aa)) as aa).enabled = false;
+		GetComponent<aa>().enabled = false;
 		tauchenFog.particleEmitter.enabled = true;
 		tauchenFog.particleEmitter.emit = true;
 		yield return new WaitForSeconds(2);

@@ -55,7 +55,6 @@ namespace UnityEngine
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
@@ -195,12 +194,6 @@ namespace UnityEngine
 		{
 			foreach (Component c in components) if (c is T t && !c.destroyed) return t;
 			return default(T);
-		}
-
-		public Component GetComponent(Type type)
-		{
-			foreach (Component c in components) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
-			return null;
 		}
 
 		public Component GetComponent(string type)
