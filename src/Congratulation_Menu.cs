@@ -150,9 +150,8 @@ public class Congratulation_Menu : MonoBehaviour {
 	/// </summary>
 	public void Update (){
 
-		bool a= true;
 		// While open the banner is shown; it is hidden again while the menu slides out.
-		if(menu==a){
+		if(menu){
             AdMobAndroid.hideBanner(false);
             AnimateButtonToPosition();
         }

@@ -102,8 +102,7 @@ public class Congratulation_MenuBackup : MonoBehaviour {
     
 	public void Update (){
 
-		bool a= true;
-		if(menu==a){
+		if(menu){
             AdMobAndroid.hideBanner(false);
             AnimateButtonToPosition();
         }

@@ -67,8 +67,6 @@ time = Time.timeSinceLevelLoad;
 	
 public void OnGUI()
 	{
-		//variable is true
-		bool r= true;
 		
 		//bonus time for mastermind mode	
 		if(PlayerPrefs.GetInt("bonus")==1 && PlayerPrefs.GetInt("playMode")==1)
@@ -84,7 +82,7 @@ public void OnGUI()
 		}	
 		
 		//only on the Congratulation Menu
-		if(GetComponent<Congratulation_Menu>().enabled==r)
+		if(GetComponent<Congratulation_Menu>().enabled)
 		{
 				//gets the Time values which are in time and creates minutes and seconds
 				timeToStore = time*timeBonus;
@@ -99,10 +97,9 @@ public void OnGUI()
 				highscoreString =  minutesOld+":"+secondsOld.ToString("00.000");
 				
 				//Posts score to GooglePlay Games
-				long numero = Mathf.FloorToInt(timeToStore*1000);
 				// OnGUI runs several times per frame, so this posts and saves repeatedly while the
 				// menu is shown.
-				GetComponent<googlePlayInit>().PostScore(numero);
+				GetComponent<googlePlayInit>().PostScore(Mathf.FloorToInt(timeToStore*1000));
 					
 					//turns off the End Of Game Menu Message Box for submitting the time
 					GetComponent<Start_Button>().enabled=false;

@@ -58,7 +58,6 @@ public class Global_ControlBackup : MonoBehaviour {
 
 	void OnGUI ()
 	{
-	var result = true;
 	// The bonus applies only when the bonus flag is set and the play mode is 1.
 	if(PlayerPrefs.GetInt("bonus") == 1 && PlayerPrefs.GetInt("playMode") == 1)
 	{
@@ -72,7 +71,7 @@ public class Global_ControlBackup : MonoBehaviour {
 	timeBonus = 1.0f;
 	}
 	
-		if (GetComponent<Congratulation_Menu>().enabled == result) 
+		if (GetComponent<Congratulation_Menu>().enabled) 
 		{
 		timeToStore = time * timeBonus;
 		timer = Mathf.FloorToInt(timeToStore);

@@ -7,10 +7,9 @@ public class MainManu_Controller : MonoBehaviour {
 	/// turns the others off, along with the GUIText.
 	/// </summary>
 	void Update () {
-       var newCredits=true;
        
 
-       if(GetComponent<Main_Menu>().enabled==newCredits)
+       if(GetComponent<Main_Menu>().enabled)
        {
           GetComponent<Menu_Button>().enabled=false; 
        GetComponent<Level_Selector>().enabled=false; 
@@ -19,7 +18,7 @@ public class MainManu_Controller : MonoBehaviour {
        }
        
         else
-           if(GetComponent<Menu_Button>().enabled==newCredits)
+           if(GetComponent<Menu_Button>().enabled)
            {
                 
            GetComponent<Main_Menu>().enabled=false; 
@@ -28,7 +27,7 @@ public class MainManu_Controller : MonoBehaviour {
            GetComponent<GUIText>().enabled=false;        
            }
            else
-          if(GetComponent<Level_Selector>().enabled==newCredits)
+          if(GetComponent<Level_Selector>().enabled)
           {
   
              GetComponent<Main_Menu>().enabled=false; 
@@ -39,7 +38,7 @@ public class MainManu_Controller : MonoBehaviour {
           
         // Checked separately, outside the else chain, so an enabled ResetGame always hides the
         // other three screens and the text.
-        if(GetComponent<ResetGame>().enabled==newCredits)
+        if(GetComponent<ResetGame>().enabled)
         {
         GetComponent<Main_Menu>().enabled=false; 
         GetComponent<Level_Selector>().enabled=false;  

@@ -13,9 +13,8 @@ public class cam_look_at : MonoBehaviour
     
     public virtual void Start()
     {
-        var val = GameObject.FindGameObjectWithTag("brett");
         // Throws in Start if no object is tagged "brett"; Update then has no target to look at.
-        target = val.transform;
+        target = GameObject.FindGameObjectWithTag("brett").transform;
     }
     
     public virtual void Update()

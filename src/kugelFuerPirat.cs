@@ -124,16 +124,14 @@ public class kugelFuerPirat : MonoBehaviour
 				return;
 			}
 		}
-		float monsterMiss;
 		if (other.gameObject.tag == "monster")
 		{
 			// Only a ball on the board wakes the ghost; one already below -0.01 passes.
 			if (transform.position.y > -0.01f)
 			{
 				// Raises the ghost just above the board so it becomes visible while it chases.
-				monsterMiss = 0.01f;
 				Vector3 monsterPos = monster.transform.position;
-				monsterPos.y = monsterMiss;
+				monsterPos.y = 0.01f;
 				monster.transform.position = monsterPos;
 				fog.particleEmitter.emit = false;
 				fog.transform.position = fogPosArr[UnityEngine.Random.Range(0, arrSize)];

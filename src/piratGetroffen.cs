@@ -31,7 +31,6 @@ public class piratGetroffen : MonoBehaviour
 		pirat = GameObject.FindGameObjectWithTag("pirat");
 		piratGr = GameObject.FindGameObjectWithTag("piratGr");
 		explode = GameObject.FindGameObjectWithTag("explode");
-		fog = GameObject.FindGameObjectWithTag("fog");
 		monster = GameObject.FindGameObjectWithTag("monster");
 		monsterStop = GameObject.FindGameObjectWithTag("monsterstop");
 		audio.PlayOneShot(piratVersektSound);
