@@ -7,7 +7,7 @@ using UnityEngine;
 [System.Serializable]
 public class EULA : MonoBehaviour
 {
-	private string eulaURL;
+	private string eulaText;
 	public GUISkin mySkin;
 	public GUISkin buttonSkin;
 	Rect windowRect;
@@ -24,7 +24,7 @@ public class EULA : MonoBehaviour
 		w = Screen.width;
 		h = Screen.height;
 		windowRect = new Rect(20,20,w-40,h-120);
-		eulaURL = Resources.Load("eula").ToString();
+		eulaText = Resources.Load("eula").ToString();
 		
 		//Go to menu if eula was accepted
 		if(PlayerPrefs.HasKey ("eulaAccept")){
@@ -64,7 +64,7 @@ public class EULA : MonoBehaviour
 	public virtual void DoMyWindow(int windowID) {
 		// The box is 10 screen heights tall so long text fits; scrollPosition shifts it inside the
 		// window.
-		GUI.Box (new Rect(0,scrollPosition,w-40,10*h), eulaURL);	
+		GUI.Box (new Rect(0,scrollPosition,w-40,10*h), eulaText);	
 	}
 	
 	public virtual void Update(){

@@ -8,7 +8,7 @@ public class Jump_to_next_level : MonoBehaviour {
 	private int storedLevel;
 	private GameObject stern;
 	public string[] levelArr;
-	private int ll;
+	private int loadedLevel;
 	
 	void Start () {
 		
@@ -22,7 +22,7 @@ public class Jump_to_next_level : MonoBehaviour {
 		PlayerPrefs.SetInt("HideFB",0);
 		}
 
-		ll = Application.loadedLevel;
+		loadedLevel = Application.loadedLevel;
 		
 		// The index is the play mode (0 to 3), and each entry is the PlayerPrefs key that holds
 		// the reached level for that mode.
@@ -42,7 +42,7 @@ public class Jump_to_next_level : MonoBehaviour {
 		{
 			// On these scene indices, while Rate is 0, the rating prompt replaces the start screen
 			// and an interstitial is preloaded.
-			if(ll== 4 || ll == 8 || ll == 12 || ll == 16 || ll == 20)
+			if(loadedLevel== 4 || loadedLevel == 8 || loadedLevel == 12 || loadedLevel == 16 || loadedLevel == 20)
 			{
 			globalInfo.GetComponent<Start_Button>().enabled = false;
 			globalInfo.GetComponent<RateMyApp>().enabled = true;
@@ -81,7 +81,7 @@ public class Jump_to_next_level : MonoBehaviour {
 		if(PlayerPrefs.GetInt("Rate") == 0)
 		{
 			// This list starts at 5 where the preload list starts at 4.
-			if(ll== 5 || ll == 8 || ll == 12 || ll == 16 || ll == 20)
+			if(loadedLevel== 5 || loadedLevel == 8 || loadedLevel == 12 || loadedLevel == 16 || loadedLevel == 20)
 			{
 				AdMobAndroid.hideBanner(true);
 				AdMobAndroid.displayInterstital(); 

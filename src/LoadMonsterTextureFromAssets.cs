@@ -41,13 +41,13 @@ public class LoadMonsterTextureFromAssets : MonoBehaviour {
 	
         level = Application.loadedLevel;
 		Texture woods1 = (Texture)Resources.Load("wood_1");
-        Texture tex1_navy = (Texture)Resources.Load("schatzkarte");
+        Texture schatzkarte = (Texture)Resources.Load("schatzkarte");
         Texture aoTex = (Texture)Resources.Load("12board_ao_"+level);
 
         Texture alpha = (Texture)Resources.Load("alpha_" +level);
 
-		Texture alpha_duenn = (Texture)Resources.Load("12wall_duenn_ao_" +level);
-        Texture alpha_fett = (Texture)Resources.Load("12wall_fat_ao_" +level);
+		Texture wandDuennAO = (Texture)Resources.Load("12wall_duenn_ao_" +level);
+        Texture wandFatAO = (Texture)Resources.Load("12wall_fat_ao_" +level);
         brettAO = (Texture)Resources.Load("12brett_ao_"+level);
         schaleAO = (Texture)Resources.Load("12schale_ao_"+level);
 
@@ -55,8 +55,8 @@ public class LoadMonsterTextureFromAssets : MonoBehaviour {
         // ball and wood.
         if(PlayerPrefs.GetInt("playMode") == 2){
             kugelMonster.SetTexture("_MainMap", kugelBoy);
-            brett.SetTexture("_MainMap", tex1_navy);
-            brettOhneProjection.SetTexture("_MainMap", tex1_navy);
+            brett.SetTexture("_MainMap", schatzkarte);
+            brettOhneProjection.SetTexture("_MainMap", schatzkarte);
         }
         else{
             kugelMonster.SetTexture("_MainMap", kugelGirl);
@@ -73,10 +73,10 @@ public class LoadMonsterTextureFromAssets : MonoBehaviour {
         schale.SetTexture("_AOMap", schaleAO);
         
         wandDuenn.SetTexture("_MainMap", woods1);
-		wandDuenn.SetTexture("_AOMap", alpha_duenn);
+		wandDuenn.SetTexture("_AOMap", wandDuennAO);
 
         wandFett.SetTexture("_MainMap", woods1);
-        wandFett.SetTexture("_AOMap", alpha_fett);
+        wandFett.SetTexture("_AOMap", wandFatAO);
         
         wandAussen.SetTexture("_MainMap", woods1);
         wandAussen.SetTexture("_AOMap", aoTex);

@@ -43,7 +43,7 @@ public class LoadTextureFromAssets_default : MonoBehaviour {
 
         level = Application.loadedLevel;
 		Texture woods1 = (Texture)Resources.Load("wood_1");
-        Texture tex1_navy = (Texture)Resources.Load("schatzkarte");
+        Texture schatzkarte = (Texture)Resources.Load("schatzkarte");
         
         alpha = (Texture)Resources.Load("alpha_" +level);
 
@@ -81,8 +81,8 @@ public class LoadTextureFromAssets_default : MonoBehaviour {
 
 		// Mode 2 shows the map texture on the board; all other modes use wood.
 		if(PlayerPrefs.GetInt("playMode") == 2){ //MODE=pirat
-            brett.SetTexture("_MainMap", tex1_navy);
-            brettOhneProjection.SetTexture("_MainMap", tex1_navy);
+            brett.SetTexture("_MainMap", schatzkarte);
+            brettOhneProjection.SetTexture("_MainMap", schatzkarte);
         }
         else{ //Alle anderen modi
             brett.SetTexture("_MainMap", woods1);

@@ -41,7 +41,7 @@ public class LoadTextureFromAssets_pirat : MonoBehaviour
 		player = GameObject.FindGameObjectWithTag("Player");
 		brettGeo = GameObject.FindGameObjectWithTag("brett");
 		level = Application.loadedLevel;
-		Texture woodMat = (Texture)Resources.Load("wood_1");
+		Texture wood = (Texture)Resources.Load("wood_1");
 		Texture schatzkarte = (Texture)Resources.Load("schatzkarte");
 		// Resource names end with the loaded scene index, so every level index needs its own set
 		// of files.
@@ -67,13 +67,13 @@ public class LoadTextureFromAssets_pirat : MonoBehaviour
 		brett.SetTexture("_AlphaMap", brettAlpha);
 		brettOhneProjection.SetTexture("_AOMap", brettAOLevel);
 		brettOhneProjection.SetTexture("_AlphaMap", brettAlpha);
-		schale.SetTexture("_MainMap", woodMat);
+		schale.SetTexture("_MainMap", wood);
 		schale.SetTexture("_AOMap", schaleAO);
-		wandDuenn.SetTexture("_MainMap", woodMat);
+		wandDuenn.SetTexture("_MainMap", wood);
 		wandDuenn.SetTexture("_AOMap", wandDuennAOLevel);
-		wandFett.SetTexture("_MainMap", woodMat);
+		wandFett.SetTexture("_MainMap", wood);
 		wandFett.SetTexture("_AOMap", wandFettAOLevel);
-		wandAussen.SetTexture("_MainMap", woodMat);
+		wandAussen.SetTexture("_MainMap", wood);
 		wandAussen.SetTexture("_AOMap", brettAOLevel);
 		aoProjector.SetTexture("_AOMap", brettAO);
 		aoProjectorDeckel.SetTexture("_AOMap", brettAO);

@@ -25,7 +25,7 @@ public class glupscher_dicker : MonoBehaviour
     {
         distance = Vector3.Distance(transform.position, player.transform.position);
         // The weight rises linearly from 0 at 0.1 units to 1 when touching.
-        var num = 1 - distance / 0.1f;
+        var weight = 1 - distance / 0.1f;
         if (distance > 0.1f)
         {
             transform.localScale = startLoc.transform.localScale;
@@ -33,7 +33,7 @@ public class glupscher_dicker : MonoBehaviour
         }
         // Adds the weight to each axis, so at contact a scale of 1 becomes 2 and the change is
         // absolute, not proportional.
-        transform.localScale = new Vector3(startLoc.transform.localScale.x + num, startLoc.transform.localScale.y + num, startLoc.transform.localScale.z + num);
+        transform.localScale = new Vector3(startLoc.transform.localScale.x + weight, startLoc.transform.localScale.y + weight, startLoc.transform.localScale.z + weight);
     }
     
     public virtual void Main()

@@ -27,7 +27,7 @@ public class glupscher_rauf : MonoBehaviour
         distance = Vector3.Distance(transform.position, player.transform.position);
         // At distance 0.05 the weight is 0.5, which gives y = 0.015, an x shift of 0.0275 and a
         // scale reduction of 0.25.
-        var num = 1 - distance / 0.1f;
+        var weight = 1 - distance / 0.1f;
         if (distance > 0.1f)
         {
             var p = transform.position;
@@ -42,14 +42,14 @@ public class glupscher_rauf : MonoBehaviour
         else
         {
             var p2 = transform.position;
-            p2.y = 0.03f * num;
+            p2.y = 0.03f * weight;
             transform.position = p2;
             var v2 = transform.position;
-            v2.x = startLoc.transform.position.x + 0.055f * num;
+            v2.x = startLoc.transform.position.x + 0.055f * weight;
             transform.position = v2;
             // If the starting scale is below 0.5, it goes negative at contact and mirrors the
             // mesh.
-            transform.localScale = new Vector3(startLoc.transform.localScale.x - 0.5f * num, startLoc.transform.localScale.y - 0.5f * num, startLoc.transform.localScale.z - 0.5f * num);
+            transform.localScale = new Vector3(startLoc.transform.localScale.x - 0.5f * weight, startLoc.transform.localScale.y - 0.5f * weight, startLoc.transform.localScale.z - 0.5f * weight);
         }
     }
     

@@ -24,7 +24,7 @@ public class glupscher_runter_stern : MonoBehaviour
     {
         distance = Vector3.Distance(transform.position, player.transform.position);
         // The weight goes from 0 at 0.1 units to 1 at contact.
-        var num = 1 - distance / 0.1f;
+        var weight = 1 - distance / 0.1f;
         if (distance > 0.1f)
         {
             var p = transform.position;
@@ -36,11 +36,11 @@ public class glupscher_runter_stern : MonoBehaviour
         else
         {
             var p2 = transform.position;
-            p2.y = 0.055f * num;
+            p2.y = 0.055f * weight;
             transform.position = p2;
             var v = transform.position;
             // At contact the object rises 0.055 and moves 0.055 in -Z from its start.
-            v.z = startLoc.transform.position.z - 0.055f * num;
+            v.z = startLoc.transform.position.z - 0.055f * weight;
             transform.position = v;
         }
     }
