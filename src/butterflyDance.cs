@@ -15,10 +15,6 @@ public class butterflyDance : MonoBehaviour
     private GameObject star;
     private bool reachedBall;
     
-    public butterflyDance()
-    {
-    }
-    
     public virtual void Start()
     {
         monsterStart = GameObject.Find("deckel_cyl0");

@@ -9,10 +9,6 @@ public class butterflyFollow : MonoBehaviour
     private float veloMagnitude;
     private float smoothTime;
     
-    public butterflyFollow()
-    {
-    }
-    
     public virtual void Start()
     {
         player = GameObject.FindGameObjectWithTag("Player");

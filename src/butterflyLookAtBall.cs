@@ -6,10 +6,6 @@ public class butterflyLookAtBall : MonoBehaviour
 {
     private GameObject player;
     
-    public butterflyLookAtBall()
-    {
-    }
-    
     public virtual void Start()
     {
         player = GameObject.FindWithTag("Player");

@@ -7,10 +7,6 @@ public class butterflyStartPos : MonoBehaviour
     private GameObject deckel1;
     private GameObject player;
     
-    public butterflyStartPos()
-    {
-    }
-    
     public virtual void Start()
     {
         player = GameObject.FindGameObjectWithTag("Player");

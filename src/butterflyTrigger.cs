@@ -13,10 +13,6 @@ public class butterflyTrigger : MonoBehaviour
     private GameObject player;
     public AudioClip magicSound;
     
-    public butterflyTrigger()
-    {
-    }
-    
     public virtual void Start()
     {
         player = GameObject.FindGameObjectWithTag("Player");

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class butterflyWings : MonoBehaviour
 {
-    public butterflyWings()
-    {
-    }
-    
     /// <summary>
     /// Empty; nothing is animated from here.
     /// </summary>

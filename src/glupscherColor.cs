@@ -8,10 +8,6 @@ public class glupscherColor : MonoBehaviour
     private GameObject player;
     private Color startColor;
     
-    public glupscherColor()
-    {
-    }
-    
     public virtual void Start()
     {
         player = GameObject.FindGameObjectWithTag("Player");

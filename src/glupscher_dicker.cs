@@ -8,10 +8,6 @@ public class glupscher_dicker : MonoBehaviour
     private GameObject player;
     public GameObject startLoc;
     
-    public glupscher_dicker()
-    {
-    }
-    
     public virtual void Start()
     {
         player = GameObject.FindGameObjectWithTag("Player");

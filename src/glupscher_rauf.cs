@@ -8,10 +8,6 @@ public class glupscher_rauf : MonoBehaviour
     private GameObject player;
     public GameObject startLoc;
     
-    public glupscher_rauf()
-    {
-    }
-    
     public virtual void Start()
     {
         player = GameObject.FindGameObjectWithTag("Player");

@@ -7,10 +7,6 @@ public class glupscher_runter : MonoBehaviour
     private float distance;
     private GameObject player;
     
-    public glupscher_runter()
-    {
-    }
-    
     public virtual void Start()
     {
         player = GameObject.FindGameObjectWithTag("Player");

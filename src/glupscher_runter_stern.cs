@@ -8,10 +8,6 @@ public class glupscher_runter_stern : MonoBehaviour
     private GameObject player;
     public GameObject startLoc;
     
-    public glupscher_runter_stern()
-    {
-    }
-    
     public virtual void Start()
     {
         player = GameObject.FindGameObjectWithTag("Player");

@@ -7,10 +7,6 @@ public class particleTrail : MonoBehaviour
     private GameObject player;
     private float maxEnergy;
     
-    public particleTrail()
-    {
-    }
-    
     public virtual void Start()
     {
         player = GameObject.FindGameObjectWithTag("Player");
