@@ -3,10 +3,10 @@ using System;
 
 [Serializable]
 public class Congratulation_Menu : MonoBehaviour { 
-    public UnityEngine.GUISkin congratsSkin;
-    public UnityEngine.GUISkin buttonSkin;
-    public UnityEngine.GUISkin likeSkin;
-    public UnityEngine.GUISkin whiteBoxSkin;
+    public GUISkin congratsSkin;
+    public GUISkin buttonSkin;
+    public GUISkin likeSkin;
+    public GUISkin whiteBoxSkin;
     
     private int w, h;
 

@@ -4,9 +4,9 @@ using System;
 [Serializable]
 public class Congratulation_MenuBackup : MonoBehaviour { 
 
-    public UnityEngine.GUISkin buttonSkin;
-    public UnityEngine.GUISkin likeSkin;
-    public UnityEngine.GUISkin whiteBoxSkin;
+    public GUISkin buttonSkin;
+    public GUISkin likeSkin;
+    public GUISkin whiteBoxSkin;
     
     private int w, h;
 

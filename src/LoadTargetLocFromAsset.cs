@@ -3,7 +3,7 @@ using System;
 
 [Serializable]
 public class LoadTargetLocFromAsset : MonoBehaviour { 
-    private UnityEngine.GameObject targetLoc;
+    private GameObject targetLoc;
 
     /// <summary>
     /// Uses Awake, so the level goal marker already exists before any Start looks up objects.
@@ -11,7 +11,7 @@ public class LoadTargetLocFromAsset : MonoBehaviour {
     public void Awake() 
     {
         // Fails when the level has no "targetLocLevel" prefab with its index.
-        targetLoc = (UnityEngine.GameObject) Instantiate
+        targetLoc = (GameObject) Instantiate
         (Resources.Load("targetLocLevel" + Application.loadedLevel.ToString())); 
     }      
 

@@ -120,7 +120,7 @@ public class kugelFuerPirat : MonoBehaviour
 			{
 				boy.GetComponent<piratGetroffen>().enabled = true;
 				// This script is removed so no more collisions are handled after the hit.
-				UnityEngine.Object.Destroy(this);
+				Destroy(this);
 				return;
 			}
 		}

@@ -24,8 +24,8 @@ public class piratGetroffen : MonoBehaviour
 	public virtual IEnumerator Start()
 	{
 		// Removes the dive and surface scripts so they stop moving piratGr while it sinks here.
-		UnityEngine.Object.Destroy(GetComponent<aa>());
-		UnityEngine.Object.Destroy(GetComponent<t>());
+		Destroy(GetComponent<aa>());
+		Destroy(GetComponent<t>());
 		GetComponent<sternAn>().enabled = true;
 		fog = GameObject.FindGameObjectWithTag("fog");
 		pirat = GameObject.FindGameObjectWithTag("pirat");
@@ -53,19 +53,19 @@ public class piratGetroffen : MonoBehaviour
 		fog.particleEmitter.maxEnergy = 3;
 		fog.particleEmitter.maxEmission = 100;
 		// The ghost and stop marker are removed, so a hit ends the chase for good.
-		UnityEngine.Object.Destroy(monster);
-		UnityEngine.Object.Destroy(monsterStop);
+		Destroy(monster);
+		Destroy(monsterStop);
 		// Emit 4 s, then wait 3 s for particles of up to 3 s energy to die out.
 		yield return new WaitForSeconds(4);
 		explode.particleEmitter.emit = false;
 		fog.particleEmitter.emit = false;
 		yield return new WaitForSeconds(3);
-		UnityEngine.Object.Destroy(fog);
-		UnityEngine.Object.Destroy(explode);
-		UnityEngine.Object.Destroy(GetComponent<piratSeegang>());
-		UnityEngine.Object.Destroy(piratGr);
+		Destroy(fog);
+		Destroy(explode);
+		Destroy(GetComponent<piratSeegang>());
+		Destroy(piratGr);
 		// Self-removal ends Update's sinking after 7 s.
-		UnityEngine.Object.Destroy(GetComponent<piratGetroffen>());
+		Destroy(GetComponent<piratGetroffen>());
 	}
 
 	public virtual void Update()

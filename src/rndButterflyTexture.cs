@@ -6,13 +6,13 @@ using UnityScript.Lang;
 public class rndButterflyTexture : MonoBehaviour
 {
     public Material buttMat;
-    public UnityEngine.Texture buttGelb;
-    public UnityEngine.Texture buttLila;
-    public UnityEngine.Texture buttRot;
-    public UnityEngine.Texture buttBlau;
-    public UnityEngine.Texture buttGruen;
-    public UnityEngine.Texture buttPink;
-    private UnityEngine.Texture buttUsed;
+    public Texture buttGelb;
+    public Texture buttLila;
+    public Texture buttRot;
+    public Texture buttBlau;
+    public Texture buttGruen;
+    public Texture buttPink;
+    private Texture buttUsed;
     private UnityScript.Lang.Array buttTexArr;
     private int arrSize;
     
@@ -34,7 +34,7 @@ public class rndButterflyTexture : MonoBehaviour
         arrSize = 6;
         // Random.Range with integers excludes the max, so it picks indices 0 to 5, and each colour
         // is equally likely.
-        buttUsed = (UnityEngine.Texture)buttTexArr[UnityEngine.Random.Range(0, arrSize)];
+        buttUsed = (Texture)buttTexArr[UnityEngine.Random.Range(0, arrSize)];
         // This writes to the shared material asset, so every user of buttMat changes, not just
         // this object.
         buttMat.SetTexture("_MainMap", buttUsed);
